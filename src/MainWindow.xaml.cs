@@ -1,227 +1,157 @@
+using System.Collections.Generic;
 using System.Diagnostics.Eventing.Reader;
 using System.Management.Automation;
 using System.Security.Policy;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
 using System.Windows.Threading;
 using ModernWpf.Controls;
 
 namespace Windows11Debloater {
     public partial class MainWindow : Window {
+        // The twenty tweak sections, each with its data-file marker and its .ps1 header.
+        public Section browsersthirdSec = new Section("<#browsersthird#>", "# Browsers 3rd Party Programs");
+        public Section communicationsthirdSec = new Section("<#communicationsthird#>", "# Communications 3rd Party Programs");
+        public Section developmentthirdSec = new Section("<#developmentthird#>", "# Development 3rd Party Programs");
+        public Section documentthirdSec = new Section("<#documentthird#>", "# Document 3rd Party Programs");
+        public Section gamesthirdSec = new Section("<#gamesthird#>", "# Games 3rd Party Programs");
+        public Section microsofttoolsthirdSec = new Section("<#microsofttoolsthird#>", "# Microsoft Tools 3rd Party Programs");
+        public Section multimediatoolsthirdSec = new Section("<#multimediatoolsthird#>", "# Multimedia Tools 3rd Party Programs");
+        public Section protoolsthirdSec = new Section("<#protoolsthird#>", "# Pro Tools 3rd Party Programs");
+        public Section utilitiesthirdSec = new Section("<#utilitiesthird#>", "# Utilities 3rd Party Programs");
+        public Section windowsAppsSec = new Section("<#windowsapps#>", "# Windows Apps");
+        public Section privacytelemetrySec = new Section("<#privacytelemetry#>", "# Privacy & Telemetry");
+        public Section uipersonSec = new Section("<#uipersonalization#>", "# UI & Personalization");
+        public Section onedriveSec = new Section("<#onedrive#>", "# OneDrive");
+        public Section systemSec = new Section("<#system#>", "# System");
+        public Section startmenuSec = new Section("<#startmenu#>", "# Start menu");
+        public Section uwpappsSec = new Section("<#uwpapps#>", "# UWP Apps");
+        public Section gamingSec = new Section("<#gaming#>", "# Gaming");
+        public Section defendersecuritySec = new Section("<#defendersecurity#>", "# Defender & Security");
+        public Section contextmenuSec = new Section("<#contextmenu#>", "# Context menu");
+        public Section otherSec = new Section("<#other#>", "# Other");
+
+        public string programState = "normal";
+        public string themeDarkLight = "Light";
+        public string GlobalfunctionHolder = "";
+        public string GlobalsummarizedfunctionHolder = "";
+        public string GlobalfunctionString = "";
+        public string GlobalstatusMessage = "";
+        public string functionNameReadEdit = "";
+        public string selectString = "";
+        public string functionString = "";
+        public string dataString = "";
+        public string ezString = "";
+        public string AdvancedString = "";
+        public string tooltipString = "";
+        public string UIString = "";
+        public string rbtxtFileName = "";
+        public string ps1FileName = "";
+        public List<string> UIList = new List<string>();
+        public Dictionary<string, string> UIDict = new Dictionary<string, string>();
+        public int stdrbwidth = 189;
+        public int stdrbheight = 30;
+
+        public static string functionFileName = "files/functions.txt";
+        public string dataFileName = "files/data.txt";
+        public string ezFileName = "files/ez.txt";
+        public string AdvancedFileName = "files/advanced.txt";
+        public string tooltipFileName = "files/tooltips/english.txt";
+        public string debloatPresetFileName = "files/presets/debloat.txt";
+        public string defaultPresetFilename = "files/presets/default.txt";
+
+        // Messages, set from the UI file by SetUIText.
+        public string sclearmessage = "";
+        public string sdebloatpreset = "";
+        public string sdefaultpreset = "";
+        public string semptytbmessage = "";
+        public string sezdbtnpressedlongwaitmessage = "";
+        public string sezdbtnpressedmessage = "";
+        public string sfiledoesnotexistmessage = "";
+        public string soppositemessage = "";
+        public string spowershellfilecreatemessage = "";
+        public string spowershelloutputmessage = "";
+        public string spowershellsavedchangesmessage = "";
+        public string srbtnfilecreatemessage = "";
+        public string srbtnoutputmessage = "";
+        public string srbtnsavedchangesmessage = "";
+        public string srbtnselectionfileloadmessage = "";
+        public string srbtnselectionfileloadnotcompmessage = "";
+        public string srbtnselectionfilenotfoundmessage = "";
+        public string ssearchradiobuttoninfo = "";
+        public string ssummaryofscriptmessage = "";
+        public string sdonatemessage = "";
+
+        public MainWindow() {
+            InitializeComponent();
+            OpenDataFile();
+            OpenToolTipFile();
+            MakeToolTipListAllSections();
+            MakeToolTipDict();
+            FunctionAddRBTabsNormal();
+            OpenUIFileSelection("files/ui/english.txt");
+            MakeUIListAllSections();
+            MakeUIDict();
+            SetUIText();
+            OpenEzFile();
+            OpenAdvancedFile();
+            lblStatusColour();
+        }
+
+        public void lblStatusColour() {
+            if (themeDarkLight == "Dark") {
+                lblStatus.Foreground = Brushes.White;
+                lblStatus.Background = Brushes.Black;
+            } else {
+                lblStatus.Foreground = Brushes.Black;
+                lblStatus.Background = Brushes.White;
+            }
+        }
+
+        public void changeThemeRB() {
+            if (themeDarkLight == "Dark") {
+                DarkModeRB();
+            } else {
+                LightModeRB();
+            }
+        }
+
         /// <summary>
-        /// Each control type is spelled out with its full namespace. Both System.Windows.Controls
-        /// and ModernWpf.Controls are imported, so a short name defined in both would be ambiguous
-        /// and fail to compile. Keep the full form when adding fields. These fields have no
-        /// initializer, so each stays null until something assigns it, and touching one earlier
-        /// throws NullReferenceException. Being internal, they can be reached from any type in this
-        /// assembly, not only from MainWindow.
+        /// Puts each text of UIDict on the element of that name, then sets the messages. A message
+        /// key missing from the UI file throws.
         /// </summary>
-        internal System.Windows.Controls.MenuItem optionsmenu;
-        internal System.Windows.Controls.MenuItem openps1menuitem;
-        internal System.Windows.Controls.MenuItem openmenuitem;
-        internal System.Windows.Controls.MenuItem debloatpresetmenuitem;
-        internal System.Windows.Controls.MenuItem windowsdefaultpresetmenuitem;
-        internal System.Windows.Controls.MenuItem oppositemenuitem;
-        internal System.Windows.Controls.MenuItem clearallmenuitem;
-        internal System.Windows.Controls.MenuItem modemenu;
-        internal System.Windows.Controls.MenuItem normalmenuitem;
-        internal System.Windows.Controls.MenuItem editmenuitem;
-        internal System.Windows.Controls.MenuItem languagemenu;
-        internal System.Windows.Controls.MenuItem menuEnglish;
-        internal System.Windows.Controls.MenuItem menuRussian;
-        internal System.Windows.Controls.MenuItem menuPolish;
-        internal System.Windows.Controls.MenuItem menuFrench;
-        internal System.Windows.Controls.MenuItem menuGerman;
-        internal System.Windows.Controls.MenuItem menuSpanish;
-        internal System.Windows.Controls.MenuItem menuPortuguese;
-        internal System.Windows.Controls.MenuItem menuItalian;
-        internal System.Windows.Controls.MenuItem menuRomanian;
-        internal System.Windows.Controls.MenuItem menuDutch;
-        internal System.Windows.Controls.MenuItem menuGreek;
-        internal System.Windows.Controls.MenuItem menuArabic;
-        internal System.Windows.Controls.MenuItem menuTurkish;
-        internal System.Windows.Controls.MenuItem menuChinese;
-        internal System.Windows.Controls.MenuItem menuKorea;
-        internal System.Windows.Controls.MenuItem menuJapan;
-        internal System.Windows.Controls.MenuItem menuVietnamese;
-        internal System.Windows.Controls.MenuItem thememenu;
-        internal System.Windows.Controls.MenuItem darkmenuitem;
-        internal System.Windows.Controls.MenuItem lightmenuitem;
-        internal System.Windows.Controls.MenuItem aboutmenu;
-        internal System.Windows.Controls.MenuItem donatemenu;
-        /// <summary>
-        /// This outer TabControl is a different object from Tabs2 and ThirdPartyTabs. A selection
-        /// change in one does not change the others.
-        /// </summary>
-        internal System.Windows.Controls.TabControl Tabs1;
-        internal System.Windows.Controls.TabItem ezdebloatertabitem;
-        internal System.Windows.Controls.TextBlock ezdebloatertabtb;
-        internal System.Windows.Controls.DockPanel ezStackPanel;
-        /// <summary>
-        /// This is typed as a ColumnDefinition, not a control. Its width is set through Width, a
-        /// GridLength, rather than a plain number.
-        /// </summary>
-        internal System.Windows.Controls.ColumnDefinition secondcolumn;
-        internal System.Windows.Controls.TextBlock ezdebloaterdef;
-        internal System.Windows.Controls.Button essentialtweaksbtn;
-        internal System.Windows.Controls.Button undoessentialtweaksbtn;
-        internal System.Windows.Controls.Button disablecortanabtn;
-        internal System.Windows.Controls.Button enablecortanabtn;
-        internal System.Windows.Controls.Button uninstallonedrivebtn;
-        internal System.Windows.Controls.Button reinstallonedrivebtn;
-        /// <summary>
-        /// This TextBlock has no Button field of its own among these declarations, unlike
-        /// windowssecurityupdatesonlybtntextblock, which is paired with
-        /// windowssecurityupdatesonlybtn.
-        /// </summary>
-        internal System.Windows.Controls.TextBlock windowsupdatedefaultsettingsbtntextblock;
-        internal System.Windows.Controls.Button windowssecurityupdatesonlybtn;
-        internal System.Windows.Controls.TextBlock windowssecurityupdatesonlybtntextblock;
-        internal System.Windows.Controls.Button enablelocationbtn;
-        internal System.Windows.Controls.Button enablehibernationbtn;
-        internal System.Windows.Controls.Button disableactioncenterbtn;
-        internal System.Windows.Controls.Button enableactioncenterbtn;
-        internal System.Windows.Controls.Button disablebackgroundappsbtn;
-        internal System.Windows.Controls.Button restorebackgroundappsbtn;
-        internal System.Windows.Controls.Button visualfxforperformancebtn;
-        internal System.Windows.Controls.Button yourphonefixbtn;
-        internal System.Windows.Controls.Button hidetrayiconsbtn;
-        internal System.Windows.Controls.Button enableclipboardhistorybtn;
-        internal System.Windows.Controls.Button stopedgepdftakeoverbtn;
-        internal System.Windows.Controls.Button enableedgepdftakeoverbtn;
-        internal System.Windows.Controls.Button darkmodebtn;
-        internal System.Windows.Controls.Button lightmodebtn;
-        internal System.Windows.Controls.Grid gezdebloaterrightside;
-        internal System.Windows.Controls.TextBlock scriptscrollbarsdef;
-        /// <summary>
-        /// This TextBox is distinct from eztbOutput. Input text and output text are held in two
-        /// separate controls.
-        /// </summary>
-        internal System.Windows.Controls.TextBox eztbInput;
-        internal System.Windows.Controls.Grid gezdebloaterreadeditrunbuttons;
-        internal System.Windows.Controls.Button readezdbtn;
-        internal System.Windows.Controls.Button editezdbtn;
-        internal System.Windows.Controls.Button runscriptbtn;
-        internal System.Windows.Controls.TextBlock outputezdef;
-        /// <summary>
-        /// This is a separate TextBox from tbOutput. Text written to one does not appear in the
-        /// other.
-        /// </summary>
-        internal System.Windows.Controls.TextBox eztbOutput;
-        internal System.Windows.Controls.Button clearezdbtn;
-        internal System.Windows.Controls.TabItem advanceddebloatertabitem;
-        internal System.Windows.Controls.TextBlock advanceddebloatertabtb;
-        internal System.Windows.Controls.TextBlock advancedtbmessage;
-        internal System.Windows.Controls.Button btnDesktop;
-        internal System.Windows.Controls.Button btnLaptop;
-        internal System.Windows.Controls.Button btnMinimal;
-        internal System.Windows.Controls.Button btnVM;
-        /// <summary>
-        /// Unlike the other output fields, this is a StackPanel, not a TextBox. It has no Text
-        /// property, so output shown here has to be added as child elements.
-        /// </summary>
-        internal System.Windows.Controls.StackPanel adOutput;
-        internal System.Windows.Controls.Button btnSeeScript;
-        internal System.Windows.Controls.TextBlock advancedtbundoallmessage;
-        internal System.Windows.Controls.Button btnUndoAll;
-        internal System.Windows.Controls.TextBlock advancedtbrunscriptmessage;
-        internal System.Windows.Controls.Button btnRunScript;
-        internal System.Windows.Controls.TabItem finetuningtabitem;
-        internal System.Windows.Controls.TextBlock finetuningtabtb;
-        internal System.Windows.Controls.TabControl Tabs2;
-        internal System.Windows.Controls.TabItem thirdpartytabitem;
-        internal System.Windows.Controls.TextBlock thirdpartytabtb;
-        internal System.Windows.Controls.TabControl ThirdPartyTabs;
-        internal System.Windows.Controls.TabItem BrowsersThirdPartyTabItem;
-        internal System.Windows.Controls.TextBlock browsersthirdpartytabtb;
-        internal System.Windows.Controls.StackPanel bttiStackPanel;
-        internal System.Windows.Controls.TabItem CommunicationsThirdPartyTabItem;
-        internal System.Windows.Controls.TextBlock communicationsthirdpartytabtb;
-        internal System.Windows.Controls.StackPanel comttiStackPanel;
-        internal System.Windows.Controls.TabItem DevelopmentThirdPartyTabItem;
-        internal System.Windows.Controls.TextBlock developmentthirdpartytabtb;
-        internal System.Windows.Controls.StackPanel devttiStackPanel;
-        internal System.Windows.Controls.TabItem DocumentThirdPartyTabItem;
-        internal System.Windows.Controls.TextBlock documentthirdpartytabtb;
-        internal System.Windows.Controls.StackPanel docttiStackPanel;
-        internal System.Windows.Controls.TabItem GamesThirdPartyTabItem;
-        internal System.Windows.Controls.TextBlock gamesthirdpartytabtb;
-        internal System.Windows.Controls.StackPanel gamesttiStackPanel;
-        internal System.Windows.Controls.TabItem MicrosoftToolsThirdPartyTabItem;
-        internal System.Windows.Controls.TextBlock microsofttoolsthirdpartytabtb;
-        internal System.Windows.Controls.StackPanel mictttiStackPanel;
-        internal System.Windows.Controls.TabItem MultimediaToolsThirdPartyTabItem;
-        internal System.Windows.Controls.TextBlock multimediatoolsthirdpartytabtb;
-        internal System.Windows.Controls.StackPanel multtiStackPanel;
-        internal System.Windows.Controls.TabItem ProToolsThirdPartyTabItem;
-        internal System.Windows.Controls.TextBlock protoolsthirdpartytabtb;
-        internal System.Windows.Controls.StackPanel protttiStackPanel;
-        internal System.Windows.Controls.TabItem UtilitiesThirdPartyTabItem;
-        internal System.Windows.Controls.TextBlock utilitiesthirdpartytabtb;
-        internal System.Windows.Controls.StackPanel uttiStackPanel;
-        internal System.Windows.Controls.TabItem SearchThirdPartyTabItem;
-        internal System.Windows.Controls.TextBlock searchthirdpartytabtb;
-        /// <summary>
-        /// The search tab holds a DockPanel here, where the other third-party tabs hold a
-        /// StackPanel. Code that walks those panels by type has to treat this one separately.
-        /// </summary>
-        internal System.Windows.Controls.DockPanel stiDockPanel;
-        internal System.Windows.Controls.TextBox tboxsearch;
-        internal System.Windows.Controls.Button btnsearch;
-        internal System.Windows.Controls.TextBlock tblocksearchinfo;
-        internal System.Windows.Controls.TextBlock tblocksearchradiobuttoninfo;
-        internal System.Windows.Controls.Button btnclear;
-        internal System.Windows.Controls.TabItem windowsapptabitem;
-        internal System.Windows.Controls.TextBlock windowsapptabtb;
-        internal System.Windows.Controls.StackPanel waStackPanel;
-        internal System.Windows.Controls.TabItem privacytelemetrytabitem;
-        internal System.Windows.Controls.TextBlock privacytelemetrytabtb;
-        internal System.Windows.Controls.StackPanel ptStackPanel;
-        internal System.Windows.Controls.TabItem uipersonalizationtabitem;
-        internal System.Windows.Controls.TextBlock uipersonalizationtabtb;
-        internal System.Windows.Controls.StackPanel upStackPanel;
-        internal System.Windows.Controls.TabItem onedrivetabitem;
-        internal System.Windows.Controls.TextBlock onedrivetabtb;
-        internal System.Windows.Controls.StackPanel odStackPanel;
-        internal System.Windows.Controls.TabItem systemtabitem;
-        internal System.Windows.Controls.TextBlock systemtabtb;
-        internal System.Windows.Controls.StackPanel sysStackPanel;
-        internal System.Windows.Controls.TabItem startmenutabitem;
-        internal System.Windows.Controls.TextBlock startmenutabtb;
-        internal System.Windows.Controls.StackPanel smStackPanel;
-        internal System.Windows.Controls.TabItem uwpappstabitem;
-        internal System.Windows.Controls.TextBlock uwpappstabtb;
-        internal System.Windows.Controls.StackPanel uaStackPanel;
-        internal System.Windows.Controls.TabItem gamingtabitem;
-        internal System.Windows.Controls.TextBlock gamingtabtb;
-        internal System.Windows.Controls.StackPanel gStackPanel;
-        internal System.Windows.Controls.TabItem defendersecuritytab;
-        internal System.Windows.Controls.TextBlock defendersecuritytabtb;
-        internal System.Windows.Controls.StackPanel dsStackPanel;
-        internal System.Windows.Controls.TabItem contextmenutabitem;
-        internal System.Windows.Controls.TextBlock contextmenutabtb;
-        internal System.Windows.Controls.StackPanel cStackPanel;
-        internal System.Windows.Controls.TabItem othertabitem;
-        internal System.Windows.Controls.TextBlock othertabtb;
-        internal System.Windows.Controls.StackPanel oStackPanel;
-        internal System.Windows.Controls.TabItem outputtabitem;
-        internal System.Windows.Controls.TextBlock outputtabtb;
-        /// <summary>
-        /// This is a separate TextBox from eztbOutput, so the two outputs must be filled and
-        /// cleared independently.
-        /// </summary>
-        internal System.Windows.Controls.TextBox tbOutput;
-        internal System.Windows.Controls.Button outputpowershellbtn;
-        internal System.Windows.Controls.Button savebtn;
-        internal System.Windows.Controls.Button saveasbtn;
-        internal System.Windows.Controls.Button outputradiobuttonsbtn;
-        internal System.Windows.Controls.Button saverbbtn;
-        internal System.Windows.Controls.Button saveasrbbtn;
-        internal System.Windows.Controls.Button runpowershellbtn;
-        /// <summary>
-        /// Despite the "lbl" prefix this is a TextBlock, not a Label. Status text goes through its
-        /// Text property; it has no Content.
-        /// </summary>
-        internal System.Windows.Controls.TextBlock lblStatus;
+        public void SetUIText() {
+            foreach (KeyValuePair<string, string> entry in UIDict) {
+                object element = FindName(entry.Key);
+                if (element is MenuItem menuItem) {
+                    menuItem.Header = entry.Value;
+                } else if (element is TextBlock textBlock) {
+                    textBlock.Text = entry.Value;
+                } else if (element is ContentControl contentControl) {
+                    contentControl.Content = entry.Value;
+                }
+            }
+            sclearmessage = UIDict["sclearmessage"];
+            sdebloatpreset = UIDict["sdebloatpreset"];
+            sdefaultpreset = UIDict["sdefaultpreset"];
+            semptytbmessage = UIDict["semptytbmessage"];
+            sezdbtnpressedlongwaitmessage = UIDict["sezdbtnpressedlongwaitmessage"];
+            sezdbtnpressedmessage = UIDict["sezdbtnpressedmessage"];
+            sfiledoesnotexistmessage = UIDict["sfiledoesnotexistmessage"];
+            soppositemessage = UIDict["soppositemessage"];
+            spowershellfilecreatemessage = UIDict["spowershellfilecreatemessage"];
+            spowershelloutputmessage = UIDict["spowershelloutputmessage"];
+            spowershellsavedchangesmessage = UIDict["spowershellsavedchangesmessage"];
+            srbtnfilecreatemessage = UIDict["srbtnfilecreatemessage"];
+            srbtnoutputmessage = UIDict["srbtnoutputmessage"];
+            srbtnsavedchangesmessage = UIDict["srbtnsavedchangesmessage"];
+            srbtnselectionfileloadmessage = UIDict["srbtnselectionfileloadmessage"];
+            srbtnselectionfileloadnotcompmessage = UIDict["srbtnselectionfileloadnotcompmessage"];
+            srbtnselectionfilenotfoundmessage = UIDict["srbtnselectionfilenotfoundmessage"];
+            ssearchradiobuttoninfo = UIDict["ssearchradiobuttoninfo"];
+            ssummaryofscriptmessage = UIDict["ssummaryofscriptmessage"];
+            sdonatemessage = UIDict["sdonatemessage"];
+        }
     }
 }
