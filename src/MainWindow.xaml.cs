@@ -117,6 +117,61 @@ namespace Windows11Debloater {
             }
         }
 
+        private void Normal_Click(object sender, RoutedEventArgs e) {
+            programState = "normal";
+            ClearRBTabs();
+            FunctionAddRBTabsNormal();
+            changeThemeRB();
+        }
+
+        private void Edit_Click(object sender, RoutedEventArgs e) {
+            programState = "edit";
+            ClearRBTabs();
+            FunctionAddRBTabsEdit();
+            changeThemeRB();
+        }
+
+        /// <summary>
+        /// Empties the section tabs and their RadioButtons lists, so that a rebuild does not double
+        /// them.
+        /// </summary>
+        public void ClearRBTabs() {
+            foreach (StackPanel panel in new StackPanel[] { bttiStackPanel, comttiStackPanel, devttiStackPanel, docttiStackPanel, gamesttiStackPanel, mictttiStackPanel, multtiStackPanel, protttiStackPanel, uttiStackPanel, waStackPanel, ptStackPanel, upStackPanel, odStackPanel, sysStackPanel, smStackPanel, uaStackPanel, gStackPanel, dsStackPanel, cStackPanel, oStackPanel }) {
+                panel.Children.Clear();
+            }
+            foreach (Section section in new Section[] { browsersthirdSec, communicationsthirdSec, developmentthirdSec, documentthirdSec, gamesthirdSec, microsofttoolsthirdSec, multimediatoolsthirdSec, protoolsthirdSec, utilitiesthirdSec, windowsAppsSec, privacytelemetrySec, uipersonSec, onedriveSec, systemSec, startmenuSec, uwpappsSec, gamingSec, defendersecuritySec, contextmenuSec, otherSec }) {
+                section.RadioButtons.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Same tabs as FunctionAddRBTabsNormal, each option with a small button that opens its
+        /// function in ReadEdit.
+        /// </summary>
+        public void FunctionAddRBTabsEdit() {
+            AddRBTabss(bttiStackPanel, browsersthirdSec.StringList, browsersthirdSec.RadioButtons);
+            AddRBTabss(comttiStackPanel, communicationsthirdSec.StringList, communicationsthirdSec.RadioButtons);
+            AddRBTabss(devttiStackPanel, developmentthirdSec.StringList, developmentthirdSec.RadioButtons);
+            AddRBTabss(docttiStackPanel, documentthirdSec.StringList, documentthirdSec.RadioButtons);
+            AddRBTabss(gamesttiStackPanel, gamesthirdSec.StringList, gamesthirdSec.RadioButtons);
+            AddRBTabss(mictttiStackPanel, microsofttoolsthirdSec.StringList, microsofttoolsthirdSec.RadioButtons);
+            AddRBTabss(multtiStackPanel, multimediatoolsthirdSec.StringList, multimediatoolsthirdSec.RadioButtons);
+            AddRBTabss(protttiStackPanel, protoolsthirdSec.StringList, protoolsthirdSec.RadioButtons);
+            AddRBTabss(uttiStackPanel, utilitiesthirdSec.StringList, utilitiesthirdSec.RadioButtons);
+            AddRBTabss(waStackPanel, windowsAppsSec.StringList, windowsAppsSec.RadioButtons);
+            AddRBTabss(ptStackPanel, privacytelemetrySec.StringList, privacytelemetrySec.RadioButtons);
+            AddRBTabss(upStackPanel, uipersonSec.StringList, uipersonSec.RadioButtons);
+            AddRBTabss(odStackPanel, onedriveSec.StringList, onedriveSec.RadioButtons);
+            AddRBTabss(sysStackPanel, systemSec.StringList, systemSec.RadioButtons);
+            AddRBTabss(smStackPanel, startmenuSec.StringList, startmenuSec.RadioButtons);
+            AddRBTabss(uaStackPanel, uwpappsSec.StringList, uwpappsSec.RadioButtons);
+            AddRBTabss(gStackPanel, gamingSec.StringList, gamingSec.RadioButtons);
+            AddRBTabss(dsStackPanel, defendersecuritySec.StringList, defendersecuritySec.RadioButtons);
+            AddRBTabss(cStackPanel, contextmenuSec.StringList, contextmenuSec.RadioButtons);
+            AddRBTabs33(oStackPanel, otherSec.StringList, otherSec.RadioButtons);
+            AddToolTipToRb();
+        }
+
         /// <summary>
         /// Puts each text of UIDict on the element of that name, then sets the messages. A message
         /// key missing from the UI file throws.
