@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics.Eventing.Reader;
 using System.Management.Automation;
@@ -170,6 +171,99 @@ namespace Windows11Debloater {
             AddRBTabss(cStackPanel, contextmenuSec.StringList, contextmenuSec.RadioButtons);
             AddRBTabs33(oStackPanel, otherSec.StringList, otherSec.RadioButtons);
             AddToolTipToRb();
+        }
+
+        private void ezReadScript_Click(object sender, RoutedEventArgs e) {
+            eztbInput.Text = ezSummarizeScript(GlobalfunctionHolder);
+            eztbInput.IsReadOnly = true;
+            lblStatus.Text = GlobalstatusMessage;
+        }
+
+        private void ezEditScript_Click(object sender, RoutedEventArgs e) {
+            eztbInput.Text = GlobalfunctionHolder;
+            eztbInput.IsReadOnly = false;
+        }
+
+        private void ezRunScript_Click(object sender, RoutedEventArgs e) {
+            // An editable box holds the user's edit of the picked script.
+            string script = eztbInput.IsReadOnly ? GlobalfunctionHolder : eztbInput.Text;
+            if (script == "") {
+                MessageBox.Show(semptytbmessage);
+            } else {
+                eztbOutput.AppendText(RunScript(script));
+            }
+        }
+
+        private void ezClearOutput_Click(object sender, RoutedEventArgs e) {
+            eztbOutput.Clear();
+        }
+
+        /// <summary>
+        /// Runs a script in this process and returns its results, then its error records, one a
+        /// line. A script that does not parse returns the parser's message.
+        /// </summary>
+        public string RunScript(string script) {
+            string output = "";
+            using (PowerShell powerShell = PowerShell.Create()) {
+                powerShell.AddScript(script);
+                try {
+                    foreach (PSObject result in powerShell.Invoke()) {
+                        output += result + Environment.NewLine;
+                    }
+                } catch (RuntimeException ex) {
+                    output += ex.Message + Environment.NewLine;
+                }
+                foreach (ErrorRecord error in powerShell.Streams.Error) {
+                    output += error + Environment.NewLine;
+                }
+            }
+            return output;
+        }
+
+        private void ezStopEdgePdfScript_Click(object sender, RoutedEventArgs e) {
+            string fh = "";
+            string functionString = "<#stopedgepdftakeover#>";
+
+            fh = ezFindFunction(functionString);
+
+            GlobalfunctionHolder = fh;
+
+            // clear the output area
+            eztbInput.Clear();
+
+            if (programState == "normal") {
+                // write the script to the output section
+                eztbInput.Text = ezSummarizeScript(fh);
+
+                GlobalsummarizedfunctionHolder = eztbInput.Text;
+
+            } else if (programState == "edit") {
+                // write the script to the output section
+                eztbInput.Text = fh;
+            }
+        }
+
+        private void ezEnableEdgePdfScript_Click(object sender, RoutedEventArgs e) {
+            string fh = "";
+            string functionString = "<#enableedgepdftakeover#>";
+
+            fh = ezFindFunction(functionString);
+
+            GlobalfunctionHolder = fh;
+
+            // clear the output area
+            eztbInput.Clear();
+
+            if (programState == "normal") {
+                // write the script to the output section
+                eztbInput.Text = ezSummarizeScript(fh);
+
+                GlobalsummarizedfunctionHolder = eztbInput.Text;
+
+            } else if (programState == "edit") {
+                // write the script to the output section
+                eztbInput.Text = fh;
+            }
         }
 
         /// <summary>
