@@ -499,7 +499,7 @@ namespace Windows11Debloater
                 // from ezString, or has no later "<#", the start or the length goes negative and
                 // Substring throws ArgumentOutOfRangeException. So even the last section needs a
                 // "<#" after it.
-                script = ezString.Substring(ezString.IndexOf(functionString), ezString.IndexOf("<#", ezString.IndexOf(functionString) + 1) - ezString.IndexOf(functionString));
+                script = FindSection(ezString, functionString);
 
                 // The output box is made read-only whenever a section is found, whatever the
                 // program state.
@@ -530,6 +530,14 @@ namespace Windows11Debloater
             }
 
             return script;
+        }
+
+        /// <summary>
+        ///  The section of holder that starts at functionString, by ezFindFunction's rule.
+        /// </summary>
+        public string FindSection(string holder, string functionString)
+        {
+            return holder.Substring(holder.IndexOf(functionString), holder.IndexOf("<#", holder.IndexOf(functionString) + 1) - holder.IndexOf(functionString));
         }
 
         /// <summary>

@@ -45,6 +45,7 @@ namespace Windows11Debloater {
         public string dataString = "";
         public string ezString = "";
         public string AdvancedString = "";
+        public string AdvancedFunctionHolder = "";
         public string tooltipString = "";
         public string UIString = "";
         public string rbtxtFileName = "";
@@ -264,6 +265,51 @@ namespace Windows11Debloater {
                 // write the script to the output section
                 eztbInput.Text = fh;
             }
+        }
+
+        /// <summary>
+        /// A profile button: btnDesktop picks the section "&lt;#desktop#&gt;" of the advanced file and
+        /// shows its summary.
+        /// </summary>
+        private void adPreset_Click(object sender, RoutedEventArgs e) {
+            string functionString = "<#" + ((Button)sender).Name.Substring(3).ToLower() + "#>";
+            AdvancedFunctionHolder = FindSection(AdvancedString, functionString);
+            adOutput.Children.Clear();
+            adAddLines(ezSummarizeScript(AdvancedFunctionHolder));
+        }
+
+        private void adSeeScript_Click(object sender, RoutedEventArgs e) {
+            if (AdvancedFunctionHolder == "") {
+                MessageBox.Show(semptytbmessage);
+            } else {
+                adOutput.Children.Clear();
+                adAddLines(AdvancedFunctionHolder);
+            }
+        }
+
+        private void adRunScript_Click(object sender, RoutedEventArgs e) {
+            if (AdvancedFunctionHolder == "") {
+                MessageBox.Show(semptytbmessage);
+            } else {
+                adAddLines(RunScript(AdvancedFunctionHolder));
+            }
+        }
+
+        private void adUndoAll_Click(object sender, RoutedEventArgs e) {
+            adAddLines(RunScript(FindSection(AdvancedString, "<#undoall#>")));
+        }
+
+        /// <summary>
+        /// adOutput is a StackPanel: each line of text becomes a TextBlock in it.
+        /// </summary>
+        public void adAddLines(string text) {
+            foreach (string line in text.Replace("\r", "").Split('\n')) {
+                adOutput.Children.Add(new TextBlock { Text = line });
+            }
+        }
+
+        private void DonateMenu_Click(object sender, RoutedEventArgs e) {
+            MessageBox.Show(sdonatemessage);
         }
 
         /// <summary>
