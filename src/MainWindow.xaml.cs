@@ -313,6 +313,21 @@ namespace Windows11Debloater {
         }
 
         /// <summary>
+        /// A language item: menuKorea loads files/ui/korea.txt and files/tooltips/korea.txt.
+        /// </summary>
+        private void Language_Click(object sender, RoutedEventArgs e) {
+            string language = ((MenuItem)sender).Name.Substring(4).ToLower();
+            OpenUIFileSelection("files/ui/" + language + ".txt");
+            MakeUIListAllSections();
+            MakeUIDict();
+            SetUIText();
+            OpenToolTipFileSelection("files/tooltips/" + language + ".txt");
+            MakeToolTipListAllSections();
+            MakeToolTipDict();
+            AddToolTipToRb();
+        }
+
+        /// <summary>
         /// Puts each text of UIDict on the element of that name, then sets the messages. A message
         /// key missing from the UI file throws.
         /// </summary>
