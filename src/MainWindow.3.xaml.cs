@@ -614,9 +614,9 @@ stringHolder.IndexOf(secondFindString) - substractRet);
             {
                 foreach (var item in browsersthirdSec.RadioButtons)
                 {
-                    // Every radio button in these lists must have a ToolTip set, or ToString
-                    // throws here.
-                    if (item.ToolTip.ToString().ToLower().Contains(tboxSearchResult))
+                    // Every radio button in these lists must have the ToolTip that AddToolTip
+                    // sets. Its Content is the "label: description" text that is searched.
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(tboxSearchResult))
                     {
                         // FindResource throws if no "RedRadio" resource is found.
                         ControlTemplate myControlTemplate = (ControlTemplate)this.FindResource("RedRadio");
@@ -628,7 +628,7 @@ stringHolder.IndexOf(secondFindString) - substractRet);
                 }
                 foreach (var item in communicationsthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(tboxSearchResult))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(tboxSearchResult))
                     {
                         ControlTemplate myControlTemplate = (ControlTemplate)this.FindResource("RedRadio");
                         item.Template = myControlTemplate;
@@ -639,7 +639,7 @@ stringHolder.IndexOf(secondFindString) - substractRet);
 
                 foreach (var item in developmentthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(tboxSearchResult))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(tboxSearchResult))
                     {
                         ControlTemplate myControlTemplate = (ControlTemplate)this.FindResource("RedRadio");
                         item.Template = myControlTemplate;
@@ -650,7 +650,7 @@ stringHolder.IndexOf(secondFindString) - substractRet);
 
                 foreach (var item in documentthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(tboxSearchResult))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(tboxSearchResult))
                     {
                         ControlTemplate myControlTemplate = (ControlTemplate)this.FindResource("RedRadio");
                         item.Template = myControlTemplate;
@@ -660,7 +660,7 @@ stringHolder.IndexOf(secondFindString) - substractRet);
                 }
                 foreach (var item in gamesthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(tboxSearchResult))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(tboxSearchResult))
                     {
                         ControlTemplate myControlTemplate = (ControlTemplate)this.FindResource("RedRadio");
                         item.Template = myControlTemplate;
@@ -670,7 +670,7 @@ stringHolder.IndexOf(secondFindString) - substractRet);
                 }
                 foreach (var item in microsofttoolsthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(tboxSearchResult))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(tboxSearchResult))
                     {
                         ControlTemplate myControlTemplate = (ControlTemplate)this.FindResource("RedRadio");
                         item.Template = myControlTemplate;
@@ -680,7 +680,7 @@ stringHolder.IndexOf(secondFindString) - substractRet);
                 }
                 foreach (var item in multimediatoolsthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(tboxSearchResult))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(tboxSearchResult))
                     {
                         ControlTemplate myControlTemplate = (ControlTemplate)this.FindResource("RedRadio");
                         item.Template = myControlTemplate;
@@ -690,7 +690,7 @@ stringHolder.IndexOf(secondFindString) - substractRet);
                 }
                 foreach (var item in protoolsthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(tboxSearchResult))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(tboxSearchResult))
                     {
                         ControlTemplate myControlTemplate = (ControlTemplate)this.FindResource("RedRadio");
                         item.Template = myControlTemplate;
@@ -700,7 +700,7 @@ stringHolder.IndexOf(secondFindString) - substractRet);
                 }
                 foreach (var item in utilitiesthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(tboxSearchResult))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(tboxSearchResult))
                     {
                         ControlTemplate myControlTemplate = (ControlTemplate)this.FindResource("RedRadio");
                         item.Template = myControlTemplate;
