@@ -796,7 +796,7 @@ stringHolder.IndexOf(secondFindString) - substractRet);
                 // is overwritten. The relative "./runpsscript.ps1" argument resolves there too,
                 // because no WorkingDirectory is set for the process.
                 File.WriteAllText(ps1FileNameRun, text);
-                var proc = new Process();
+                using var proc = new Process();
                 proc.StartInfo.FileName = @"C:\Windows\system32\WindowsPowerShell\v1.0\powershell.exe";
                 // The execution-policy switch applies to this PowerShell process only.
                 proc.StartInfo.Arguments = "-executionpolicy unrestricted ./runpsscript.ps1";
