@@ -9,8 +9,8 @@ using Xunit;
 namespace Windows11Debloater.Tests
 {
     /// <summary>
-    /// The program parses src/files by fixed rules (MainWindow.2/3/4.xaml.cs, Section.cs). WPF does
-    /// not run here, so these tests apply the same rules to the shipped files.
+    /// The program parses src/files by fixed rules (the MainWindow partials and Section.cs). WPF
+    /// does not run here, so these tests apply the same rules to the shipped files.
     /// </summary>
     public class DataFileTests
     {
