@@ -22,7 +22,7 @@ namespace Windows11Debloater
         /// <param name="sectionSP">Section StackPanel.</param>
         /// <param name="sectionSL">Section String List.</param>
         /// <param name="sectionRB">Section Radio Button.</param>
-        public void AddRBTabs33(StackPanel sectionSP, List<string> sectionSL, List<RadioButton> sectionRB)
+        public void AddRBTabs3Edit(StackPanel sectionSP, List<string> sectionSL, List<RadioButton> sectionRB)
         {
             // Builds one row per three labels, each with three options and a trailing "None", and
             // stacks the rows into three columns inside sectionSP. Each option also gets a small
@@ -162,9 +162,9 @@ namespace Windows11Debloater
         /// <param name="sectionSP">Section StackPanel.</param>
         /// <param name="sectionSL">Section String List.</param>
         /// <param name="sectionRB">Section Radio Button.</param>
-        public void AddRBTabss(StackPanel sectionSP, List<string> sectionSL, List<RadioButton> sectionRB)
+        public void AddRBTabsEdit(StackPanel sectionSP, List<string> sectionSL, List<RadioButton> sectionRB)
         {
-            // Same layout as AddRBTabs33, but each row holds two options and a "None".
+            // Same layout as AddRBTabs3Edit, but each row holds two options and a "None".
             int rbwidth = 187;
             int rbcount = 0;
             // Two labels per row here. With 7 labels there are 3 rows, and label 6 gets no row.
@@ -278,7 +278,7 @@ namespace Windows11Debloater
         /// <param name="e">e.</param>
         public void ReadEditWindow(object sender, EventArgs e)
         {
-            // This handler expects a Button created by AddRBTabs33 or AddRBTabss. The as-cast
+            // This handler expects a Button created by AddRBTabs3Edit or AddRBTabsEdit. The as-cast
             // gives null for any other sender.
             Button btn = sender as Button;
             // Substring(3) drops the "btn" prefix added when the button was built. "btnSet" yields
@@ -286,7 +286,7 @@ namespace Windows11Debloater
             string btnname = btn.Name.ToString().Substring(3);
             this.functionNameReadEdit = "Function " + btnname;
             // These two names get a message pointing to functions.txt instead of a viewer. In
-            // AddRBTabs33 the name is only the label's first word, so any label starting with
+            // AddRBTabs3Edit the name is only the label's first word, so any label starting with
             // either word is also turned away.
             if (btnname != "LeaveAlone" & btnname != "SetUserShellFolderLocation")
             {

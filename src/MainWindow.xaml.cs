@@ -151,26 +151,26 @@ namespace Windows11Debloater {
         /// function in ReadEdit.
         /// </summary>
         public void FunctionAddRBTabsEdit() {
-            AddRBTabss(bttiStackPanel, browsersthirdSec.StringList, browsersthirdSec.RadioButtons);
-            AddRBTabss(comttiStackPanel, communicationsthirdSec.StringList, communicationsthirdSec.RadioButtons);
-            AddRBTabss(devttiStackPanel, developmentthirdSec.StringList, developmentthirdSec.RadioButtons);
-            AddRBTabss(docttiStackPanel, documentthirdSec.StringList, documentthirdSec.RadioButtons);
-            AddRBTabss(gamesttiStackPanel, gamesthirdSec.StringList, gamesthirdSec.RadioButtons);
-            AddRBTabss(mictttiStackPanel, microsofttoolsthirdSec.StringList, microsofttoolsthirdSec.RadioButtons);
-            AddRBTabss(multtiStackPanel, multimediatoolsthirdSec.StringList, multimediatoolsthirdSec.RadioButtons);
-            AddRBTabss(protttiStackPanel, protoolsthirdSec.StringList, protoolsthirdSec.RadioButtons);
-            AddRBTabss(uttiStackPanel, utilitiesthirdSec.StringList, utilitiesthirdSec.RadioButtons);
-            AddRBTabss(waStackPanel, windowsAppsSec.StringList, windowsAppsSec.RadioButtons);
-            AddRBTabss(ptStackPanel, privacytelemetrySec.StringList, privacytelemetrySec.RadioButtons);
-            AddRBTabss(upStackPanel, uipersonSec.StringList, uipersonSec.RadioButtons);
-            AddRBTabss(odStackPanel, onedriveSec.StringList, onedriveSec.RadioButtons);
-            AddRBTabss(sysStackPanel, systemSec.StringList, systemSec.RadioButtons);
-            AddRBTabss(smStackPanel, startmenuSec.StringList, startmenuSec.RadioButtons);
-            AddRBTabss(uaStackPanel, uwpappsSec.StringList, uwpappsSec.RadioButtons);
-            AddRBTabss(gStackPanel, gamingSec.StringList, gamingSec.RadioButtons);
-            AddRBTabss(dsStackPanel, defendersecuritySec.StringList, defendersecuritySec.RadioButtons);
-            AddRBTabss(cStackPanel, contextmenuSec.StringList, contextmenuSec.RadioButtons);
-            AddRBTabs33(oStackPanel, otherSec.StringList, otherSec.RadioButtons);
+            AddRBTabsEdit(bttiStackPanel, browsersthirdSec.StringList, browsersthirdSec.RadioButtons);
+            AddRBTabsEdit(comttiStackPanel, communicationsthirdSec.StringList, communicationsthirdSec.RadioButtons);
+            AddRBTabsEdit(devttiStackPanel, developmentthirdSec.StringList, developmentthirdSec.RadioButtons);
+            AddRBTabsEdit(docttiStackPanel, documentthirdSec.StringList, documentthirdSec.RadioButtons);
+            AddRBTabsEdit(gamesttiStackPanel, gamesthirdSec.StringList, gamesthirdSec.RadioButtons);
+            AddRBTabsEdit(mictttiStackPanel, microsofttoolsthirdSec.StringList, microsofttoolsthirdSec.RadioButtons);
+            AddRBTabsEdit(multtiStackPanel, multimediatoolsthirdSec.StringList, multimediatoolsthirdSec.RadioButtons);
+            AddRBTabsEdit(protttiStackPanel, protoolsthirdSec.StringList, protoolsthirdSec.RadioButtons);
+            AddRBTabsEdit(uttiStackPanel, utilitiesthirdSec.StringList, utilitiesthirdSec.RadioButtons);
+            AddRBTabsEdit(waStackPanel, windowsAppsSec.StringList, windowsAppsSec.RadioButtons);
+            AddRBTabsEdit(ptStackPanel, privacytelemetrySec.StringList, privacytelemetrySec.RadioButtons);
+            AddRBTabsEdit(upStackPanel, uipersonSec.StringList, uipersonSec.RadioButtons);
+            AddRBTabsEdit(odStackPanel, onedriveSec.StringList, onedriveSec.RadioButtons);
+            AddRBTabsEdit(sysStackPanel, systemSec.StringList, systemSec.RadioButtons);
+            AddRBTabsEdit(smStackPanel, startmenuSec.StringList, startmenuSec.RadioButtons);
+            AddRBTabsEdit(uaStackPanel, uwpappsSec.StringList, uwpappsSec.RadioButtons);
+            AddRBTabsEdit(gStackPanel, gamingSec.StringList, gamingSec.RadioButtons);
+            AddRBTabsEdit(dsStackPanel, defendersecuritySec.StringList, defendersecuritySec.RadioButtons);
+            AddRBTabsEdit(cStackPanel, contextmenuSec.StringList, contextmenuSec.RadioButtons);
+            AddRBTabs3Edit(oStackPanel, otherSec.StringList, otherSec.RadioButtons);
             AddToolTipToRb();
         }
 
