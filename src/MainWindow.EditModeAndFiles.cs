@@ -290,11 +290,11 @@ namespace Windows11Debloater
             // either word is also turned away.
             if (btnname != "LeaveAlone" & btnname != "SetUserShellFolderLocation")
             {
-                ReadEdit tt = new ReadEdit(this.functionNameReadEdit);
-                tt.WindowStartupLocation = WindowStartupLocation.CenterScreen;
+                ReadEdit readEdit = new ReadEdit(this.functionNameReadEdit);
+                readEdit.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                 // ShowDialog blocks until the viewer closes, so this window opens at most one
                 // viewer at a time.
-                tt.ShowDialog();
+                readEdit.ShowDialog();
             }
             else
             {
@@ -360,8 +360,8 @@ namespace Windows11Debloater
                 // sections must therefore appear in the file in exactly this order, and adding or
                 // moving one also changes the end marker of the section before it.
                 this.browsersthirdSec.FirstString = this.FirstStringReturn(datafilestring, this.browsersthirdSec.FindString, this.communicationsthirdSec.FindString, browsersthirdSecSize);
-                int communicationssthirdSecSize = this.SubstractReturn(datafilestring, this.communicationsthirdSec.FindString);
-                this.communicationsthirdSec.FirstString = this.FirstStringReturn(datafilestring, this.communicationsthirdSec.FindString, this.developmentthirdSec.FindString, communicationssthirdSecSize);
+                int communicationsthirdSecSize = this.SubstractReturn(datafilestring, this.communicationsthirdSec.FindString);
+                this.communicationsthirdSec.FirstString = this.FirstStringReturn(datafilestring, this.communicationsthirdSec.FindString, this.developmentthirdSec.FindString, communicationsthirdSecSize);
                 int developmentthirdSecSize = this.SubstractReturn(datafilestring, this.developmentthirdSec.FindString);
                 this.developmentthirdSec.FirstString = this.FirstStringReturn(datafilestring, this.developmentthirdSec.FindString, this.documentthirdSec.FindString, developmentthirdSecSize);
                 int documentthirdSecSize = this.SubstractReturn(datafilestring, this.documentthirdSec.FindString);
@@ -538,10 +538,10 @@ namespace Windows11Debloater
                 // leaves every section's SelectString from the previous load in place.
                 if (countselectInt == selectIntMatch)
                 {
-                    int browsersthirdSe2cSize = this.SubstractReturn(selectstringOpenPS1SelectFile, this.browsersthirdSec.FindString2);
-                    this.browsersthirdSec.SelectString = this.FirstStringReturn(selectstringOpenPS1SelectFile, this.browsersthirdSec.FindString2, this.communicationsthirdSec.FindString2, browsersthirdSe2cSize);
-                    int communicationssthirdSec2Size = this.SubstractReturn(selectstringOpenPS1SelectFile, this.communicationsthirdSec.FindString2);
-                    this.communicationsthirdSec.SelectString = this.FirstStringReturn(selectstringOpenPS1SelectFile, this.communicationsthirdSec.FindString2, this.developmentthirdSec.FindString2, communicationssthirdSec2Size);
+                    int browsersthirdSec2Size = this.SubstractReturn(selectstringOpenPS1SelectFile, this.browsersthirdSec.FindString2);
+                    this.browsersthirdSec.SelectString = this.FirstStringReturn(selectstringOpenPS1SelectFile, this.browsersthirdSec.FindString2, this.communicationsthirdSec.FindString2, browsersthirdSec2Size);
+                    int communicationsthirdSec2Size = this.SubstractReturn(selectstringOpenPS1SelectFile, this.communicationsthirdSec.FindString2);
+                    this.communicationsthirdSec.SelectString = this.FirstStringReturn(selectstringOpenPS1SelectFile, this.communicationsthirdSec.FindString2, this.developmentthirdSec.FindString2, communicationsthirdSec2Size);
                     int developmentthirdSec2Size = this.SubstractReturn(selectstringOpenPS1SelectFile, this.developmentthirdSec.FindString2);
                     this.developmentthirdSec.SelectString = this.FirstStringReturn(selectstringOpenPS1SelectFile, this.developmentthirdSec.FindString2, this.documentthirdSec.FindString2, developmentthirdSec2Size);
                     int documentthirdSec2Size = this.SubstractReturn(selectstringOpenPS1SelectFile, this.documentthirdSec.FindString2);
@@ -721,8 +721,8 @@ namespace Windows11Debloater
                 {
                     int browsersthirdSec2Size = this.SubstractReturn(selectstringOpenSelectFile, this.browsersthirdSec.FindString);
                     this.browsersthirdSec.SelectString = this.FirstStringReturn(selectstringOpenSelectFile, this.browsersthirdSec.FindString, this.communicationsthirdSec.FindString, browsersthirdSec2Size);
-                    int communicationssthirdSec2Size = this.SubstractReturn(selectstringOpenSelectFile, this.communicationsthirdSec.FindString);
-                    this.communicationsthirdSec.SelectString = this.FirstStringReturn(selectstringOpenSelectFile, this.communicationsthirdSec.FindString, this.developmentthirdSec.FindString, communicationssthirdSec2Size);
+                    int communicationsthirdSec2Size = this.SubstractReturn(selectstringOpenSelectFile, this.communicationsthirdSec.FindString);
+                    this.communicationsthirdSec.SelectString = this.FirstStringReturn(selectstringOpenSelectFile, this.communicationsthirdSec.FindString, this.developmentthirdSec.FindString, communicationsthirdSec2Size);
                     int developmentthirdSec2Size = this.SubstractReturn(selectstringOpenSelectFile, this.developmentthirdSec.FindString);
                     this.developmentthirdSec.SelectString = this.FirstStringReturn(selectstringOpenSelectFile, this.developmentthirdSec.FindString, this.documentthirdSec.FindString, developmentthirdSec2Size);
                     int documentthirdSec2Size = this.SubstractReturn(selectstringOpenSelectFile, this.documentthirdSec.FindString);
@@ -807,8 +807,8 @@ namespace Windows11Debloater
                 // cut in the same fixed order, and the last one ends at "<#end#>".
                 int browsersthirdSecSize = this.SubstractReturn(tooltiptofillstringOpenToolTipFileSelection, this.browsersthirdSec.FindString);
                 this.browsersthirdSec.ToolTipString = this.FirstStringReturn(tooltiptofillstringOpenToolTipFileSelection, this.browsersthirdSec.FindString, this.communicationsthirdSec.FindString, browsersthirdSecSize);
-                int communicationssthirdSecSize = this.SubstractReturn(tooltiptofillstringOpenToolTipFileSelection, this.communicationsthirdSec.FindString);
-                this.communicationsthirdSec.ToolTipString = this.FirstStringReturn(tooltiptofillstringOpenToolTipFileSelection, this.communicationsthirdSec.FindString, this.developmentthirdSec.FindString, communicationssthirdSecSize);
+                int communicationsthirdSecSize = this.SubstractReturn(tooltiptofillstringOpenToolTipFileSelection, this.communicationsthirdSec.FindString);
+                this.communicationsthirdSec.ToolTipString = this.FirstStringReturn(tooltiptofillstringOpenToolTipFileSelection, this.communicationsthirdSec.FindString, this.developmentthirdSec.FindString, communicationsthirdSecSize);
                 int developmentthirdSecSize = this.SubstractReturn(tooltiptofillstringOpenToolTipFileSelection, this.developmentthirdSec.FindString);
                 this.developmentthirdSec.ToolTipString = this.FirstStringReturn(tooltiptofillstringOpenToolTipFileSelection, this.developmentthirdSec.FindString, this.documentthirdSec.FindString, developmentthirdSecSize);
                 int documentthirdSecSize = this.SubstractReturn(tooltiptofillstringOpenToolTipFileSelection, this.documentthirdSec.FindString);

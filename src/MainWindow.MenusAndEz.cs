@@ -14,7 +14,7 @@ namespace Windows11Debloater
     public partial class MainWindow : Window
     {
         /// <summary>
-        ///  Opposite majenu funcitonality. Make opposite radiobutton selection.
+        ///  Opposite menu functionality. Make opposite radiobutton selection.
         /// </summary>
         public void OppositeMenu_Click(object sender, RoutedEventArgs e)
         {
@@ -545,22 +545,22 @@ namespace Windows11Debloater
         /// </summary>
         public string ezSummarizeScript(string fh)
         {
-            string sosmFh = "";
+            string title = "";
 
-            List<string> dataList = new List<string>();
-            List<string> dataList2 = new List<string>();
-            List<string> dataList3 = new List<string>();
-            string fj3 = "";
+            List<string> lines = new List<string>();
+            List<string> steps = new List<string>();
+            List<string> segments = new List<string>();
+            string changeMarks = "";
 
             // that will be data store list
-            dataList = fh.Split(new string[] { "\n" }, StringSplitOptions.None).ToList();
+            lines = fh.Split(new string[] { "\n" }, StringSplitOptions.None).ToList();
 
 
-            for (int k = 0; k < dataList.Count; k++)
+            for (int k = 0; k < lines.Count; k++)
             {
                 string text = "";
 
-                string content = dataList[k];
+                string content = lines[k];
 
                 // The order of the branches matters. A line containing "Running" is always taken
                 // as the title, even if it also has Write-Output. If several lines contain it, the
@@ -571,20 +571,20 @@ namespace Windows11Debloater
                     // matched line with fewer than two quotes gives a negative length, and
                     // Substring throws. For example, Write-Output "Running tweaks" yields "Running
                     // tweaks".
-                    sosmFh = content.Substring(content.IndexOf("\"") + 1, content.IndexOf("\"", content.IndexOf("\"") + 1) - content.IndexOf("\"") - 1);
+                    title = content.Substring(content.IndexOf("\"") + 1, content.IndexOf("\"", content.IndexOf("\"") + 1) - content.IndexOf("\"") - 1);
 
                 }
                 else if (content.Contains("Write-Output") && !content.Contains("Operation") && !content.Contains("Running"))
                 {
-                    // The step text goes into dataList2 and, with its leading "+", into fj3, where
-                    // that "+" opens the step's segment. The text itself is kept in fj3, so a "1"
-                    // inside it is counted as a change and a "+" inside it starts an extra
-                    // segment.
+                    // The step text goes into steps and, with its leading "+", into changeMarks,
+                    // where that "+" opens the step's segment. The text itself is kept in
+                    // changeMarks, so a "1" inside it is counted as a change and a "+" inside it
+                    // starts an extra segment.
                     text = content.Substring(content.IndexOf("\"") + 1, content.IndexOf("\"", content.IndexOf("\"") + 1) - content.IndexOf("\"") - 1);
                     text = "+" + text;
-                    dataList2.Add(text);
+                    steps.Add(text);
 
-                    fj3 += text;
+                    changeMarks += text;
                 }
                 else if (content.Contains("Operation Complete")) { }
                 else if (content.Contains("Set") || content.Contains("Disable") || content.Contains("New") || content.Contains("Remove") || content.Contains("Enable") || content.Contains("Checkpoint") || content.Contains("Stop") || content.Contains("Start") || content.Contains("bcdedit") || content.Contains("Add") || content.Contains("cmd") || content.Contains("Add-AppxPackage"))
@@ -593,7 +593,7 @@ namespace Windows11Debloater
                     // Matching is by substring and is case-sensitive, so a line such as a comment
                     // containing "Disable" is counted too. Lines containing "Operation Complete"
                     // are filtered out before this check and never count.
-                    fj3 += "1";
+                    changeMarks += "1";
 
                 }
             }
@@ -602,54 +602,54 @@ namespace Windows11Debloater
 
             // Splitting on "+" gives one segment per step, plus segment 0 for changes that come
             // before the first step. For example, a title line, Write-Output "A", two Set lines,
-            // Write-Output "B" and one Remove line build fj3 as "+A11+B1". That splits into "",
-            // "A11" and "B1", giving counts 0, 2 and 1.
-            dataList3 = fj3.Split(new string[] { "+" }, StringSplitOptions.None).ToList();
+            // Write-Output "B" and one Remove line build changeMarks as "+A11+B1". That splits
+            // into "", "A11" and "B1", giving counts 0, 2 and 1.
+            segments = changeMarks.Split(new string[] { "+" }, StringSplitOptions.None).ToList();
 
-            List<string> dataList4 = new List<string>();
-            foreach (string content2 in dataList3)
+            List<string> changeCounts = new List<string>();
+            foreach (string segment in segments)
             {
-                if (content2.Contains('1'))
+                if (segment.Contains('1'))
                 {
                     // The number of "1" characters in the segment equals the number of Split
                     // pieces minus one. For example, "A11" splits into "A", "" and "", which is 3
                     // pieces and so 2 changes.
-                    dataList4.Add((content2.Split('1').Length - 1).ToString());
+                    changeCounts.Add((segment.Split('1').Length - 1).ToString());
                 }
                 else
                 {
-                    dataList4.Add("0");
+                    changeCounts.Add("0");
                 }
             }
 
             int n = 0;
-            int m = dataList2.Count;
+            int m = steps.Count;
 
             // The summary consists of a header line, a rule line, the title taken from the
             // "Running" line (empty if there was none), and then one numbered line per step.
-            string sosmSh = (ssummaryofscriptmessage + "\n");
-            sosmSh += ("-------------------------------------------------------------------------------------\n");
-            sosmSh += (sosmFh + "\n");
+            string summary = (ssummaryofscriptmessage + "\n");
+            summary += ("-------------------------------------------------------------------------------------\n");
+            summary += (title + "\n");
 
-            for (int k = 0; k < dataList2.Count; k++)
+            for (int k = 0; k < steps.Count; k++)
             {
-                if (!dataList2[k].Contains("Running"))
+                if (!steps[k].Contains("Running"))
                 {
                     n++;
-                    sosmSh += ("(" + n.ToString() + "/" + m.ToString() + ") ");
-                    // dataList4 is one entry longer than dataList2 because of segment 0, so step k
+                    summary += ("(" + n.ToString() + "/" + m.ToString() + ") ");
+                    // changeCounts is one entry longer than steps because of segment 0, so step k
                     // reads count k+1. The count of changes before the first step is never shown.
                     // The example above prints "(1/2) +A (Number of Changes: 2)" and "(2/2) +B
                     // (Number of Changes: 1)".
-                    sosmSh += (dataList2[k] + " (Number of Changes: " + dataList4[k + 1] + ")\n");
+                    summary += (steps[k] + " (Number of Changes: " + changeCounts[k + 1] + ")\n");
                 }
                 else
                 {
-                    sosmSh += (dataList2[k] + "\n");
+                    summary += (steps[k] + "\n");
                 }
             }
 
-            return sosmSh;
+            return summary;
         }
 
 
