@@ -36,15 +36,15 @@ namespace Windows11Debloater
             // The three column panels are added before any row exists. An empty list still leaves
             // three empty columns, and a second call on the same panel adds three more.
             StackPanel colPanel1 = new StackPanel();
-            colPanel1.Name = "colPanel" + 1;
+            colPanel1.Name = "colPanel1";
             sectionSP.Children.Add(colPanel1);
 
             StackPanel colPanel2 = new StackPanel();
-            colPanel2.Name = "colPanel" + 2;
+            colPanel2.Name = "colPanel2";
             sectionSP.Children.Add(colPanel2);
 
             StackPanel colPanel3 = new StackPanel();
-            colPanel3.Name = "colPanel" + 3;
+            colPanel3.Name = "colPanel3";
             sectionSP.Children.Add(colPanel3);
 
             for (int i = 0; i < rbcountdiv; i++)
@@ -88,7 +88,7 @@ namespace Windows11Debloater
                             RadioButton rb = new RadioButton();
                             rb.Content = sectionSL[rbcount];
                             rb.Width = rbwidth;
-                            rb.Height = 30;
+                            rb.Height = stdrbheight;
                             string _name = sectionSL[rbcount];
                             // A WPF element name cannot contain a space, so only the first word of
                             // the label goes into the button name. "Set Color Mode" gives
@@ -171,15 +171,15 @@ namespace Windows11Debloater
             int rbcountdiv = sectionSL.Count() / 2;
 
             StackPanel colPanel1 = new StackPanel();
-            colPanel1.Name = "colPanel" + 1;
+            colPanel1.Name = "colPanel1";
             sectionSP.Children.Add(colPanel1);
 
             StackPanel colPanel2 = new StackPanel();
-            colPanel2.Name = "colPanel" + 2;
+            colPanel2.Name = "colPanel2";
             sectionSP.Children.Add(colPanel2);
 
             StackPanel colPanel3 = new StackPanel();
-            colPanel3.Name = "colPanel" + 3;
+            colPanel3.Name = "colPanel3";
             sectionSP.Children.Add(colPanel3);
 
             for (int i = 0; i < rbcountdiv; i++)
@@ -220,7 +220,7 @@ namespace Windows11Debloater
                             RadioButton rb = new RadioButton();
                             rb.Content = sectionSL[rbcount];
                             rb.Width = rbwidth;
-                            rb.Height = 30;
+                            rb.Height = stdrbheight;
                             // Names are "rb" + row + slot; for example, row 4, second option gives
                             // "rb42". The slot is always a single digit, so no two names in one
                             // call collide.

@@ -409,9 +409,6 @@ namespace Windows11Debloater
         // Add a list panel of radio buttons to a selected tab
         public void AddRBTabs3Normall(StackPanel sectionSP, List<string> sectionSL, List<RadioButton> sectionRB)
         {
-            // Width is fixed at 189 and height at 30, rather than using stdrbwidth and
-            // stdrbheight.
-            int rbW = 189;
             int k = 0;
             int lp = sectionSL.Count() / 3;
 
@@ -461,20 +458,20 @@ namespace Windows11Debloater
                             RadioButton rb = new RadioButton
                             {
                                 Content = sectionSL[k],
-                                Width = rbW,
-                                Height = 30
+                                Width = stdrbwidth,
+                                Height = stdrbheight
                             };
                             if (j == 1)
                             {
                                 ControlTemplate t = (ControlTemplate)this.FindResource("SkyBlueRadio");
                                 rb.Template = t;                                
-                                rb.Width = rbW;
+                                rb.Width = stdrbwidth;
                             }
                             else
                             {
                                 ControlTemplate t = (ControlTemplate)this.FindResource("PowderBlueRadio");
                                 rb.Template = t;
-                                rb.Width = rbW;
+                                rb.Width = stdrbwidth;
                             }
                             myP.Children.Add(rb);
                             sectionRB.Add(rb);
@@ -501,9 +498,8 @@ namespace Windows11Debloater
         // Add a list panel of radio buttons to a selected tab
         public void AddRBTabsNormall(StackPanel sectionSP, List<string> sectionSL, List<RadioButton> sectionRB)
         {
-            // Same layout as AddRBTabsNormal, two options plus "None" per row, but with a fixed
-            // 189 by 30 size and a "GrayRadio" None button.
-            int rbW = 189;
+            // Same layout as AddRBTabsNormal, two options plus "None" per row, but with a
+            // "GrayRadio" None button.
             int k = 0;
             int lp = sectionSL.Count() / 2;
 
@@ -553,8 +549,8 @@ namespace Windows11Debloater
                             RadioButton rb = new RadioButton
                             {
                                 Content = sectionSL[k],
-                                Width = rbW,
-                                Height = 30,
+                                Width = stdrbwidth,
+                                Height = stdrbheight,
                                 Name = "rb" + i.ToString() + j.ToString()
                             };
                             string s = sectionSL[k];
@@ -562,13 +558,13 @@ namespace Windows11Debloater
                             {
                                 ControlTemplate t = (ControlTemplate)this.FindResource("SkyBlueRadio");
                                 rb.Template = t;
-                                rb.Width = rbW;
+                                rb.Width = stdrbwidth;
                             }
                             else
                             {
                                 ControlTemplate t = (ControlTemplate)this.FindResource("PowderBlueRadio");
                                 rb.Template = t;
-                                rb.Width = rbW;
+                                rb.Width = stdrbwidth;
                             }
                             myP.Children.Add(rb);
                             sectionRB.Add(rb);
