@@ -283,7 +283,7 @@ namespace Windows11Debloater
             Button btn = sender as Button;
             // Substring(3) drops the "btn" prefix added when the button was built. "btnSet" yields
             // "Set" and the title "Function Set".
-            string btnname = btn.Name.ToString().Substring(3);
+            string btnname = btn.Name.Substring(3);
             this.functionNameReadEdit = "Function " + btnname;
             // These two names get a message pointing to functions.txt instead of a viewer. In
             // AddRBTabs3Edit the name is only the label's first word, so any label starting with
@@ -314,8 +314,7 @@ namespace Windows11Debloater
             }
             else
             {
-                string showresult2 = functionFileName + this.sfiledoesnotexistmessage;
-                MessageBox.Show(showresult2);
+                MessageBox.Show(functionFileName + this.sfiledoesnotexistmessage);
             }
         }
 
@@ -403,8 +402,7 @@ namespace Windows11Debloater
             }
             else
             {              
-                string showresult2 = this.dataFileName + sfiledoesnotexistmessage;
-                MessageBox.Show(showresult2);
+                MessageBox.Show(this.dataFileName + sfiledoesnotexistmessage);
             }
         }
 
@@ -590,8 +588,7 @@ namespace Windows11Debloater
             }
             else
             {
-                string showresult2 = selectFileName + this.srbtnselectionfilenotfoundmessage;
-                MessageBox.Show(showresult2);
+                MessageBox.Show(selectFileName + this.srbtnselectionfilenotfoundmessage);
             }
         }
 
@@ -769,8 +766,7 @@ namespace Windows11Debloater
             }
             else
             {
-                string showresult2 = selectFileName + srbtnselectionfilenotfoundmessage;
-                MessageBox.Show(showresult2);
+                MessageBox.Show(selectFileName + srbtnselectionfilenotfoundmessage);
             }
         }
 
@@ -786,8 +782,7 @@ namespace Windows11Debloater
             }
             else
             {
-                string showresult2 = UIFileNameSelection + this.sfiledoesnotexistmessage;
-                MessageBox.Show(showresult2);
+                MessageBox.Show(UIFileNameSelection + this.sfiledoesnotexistmessage);
             }
         }
 
@@ -848,8 +843,7 @@ namespace Windows11Debloater
             }
             else
             {
-                string showresult2 = tooltipFileNameSelection + this.sfiledoesnotexistmessage;
-                MessageBox.Show(showresult2);
+                MessageBox.Show(tooltipFileNameSelection + this.sfiledoesnotexistmessage);
             }
         }
     }

@@ -25,9 +25,7 @@ namespace Windows11Debloater
         /// </summary>
         public void OpenToolTipFile()
         {
-            bool tooltipFileNameExists = CheckFileExists(tooltipFileName);
-
-            if (tooltipFileNameExists)
+            if (CheckFileExists(tooltipFileName))
             {
                 tooltipString = File.ReadAllText(tooltipFileName);
                 // Line breaks are stripped before slicing, so markers can sit on their own lines
@@ -104,8 +102,7 @@ namespace Windows11Debloater
             {
                 // With no file, no ToolTipString is assigned, so every section keeps whatever
                 // value it already had.
-                string tooltipNotExist = tooltipFileName + sfiledoesnotexistmessage;
-                MessageBox.Show(tooltipNotExist);
+                MessageBox.Show(tooltipFileName + sfiledoesnotexistmessage);
             }
         }
         /// <summary>
@@ -114,14 +111,7 @@ namespace Windows11Debloater
         /// </summary>
         public bool CheckFileExists(string strFileName)
         {
-            if (File.Exists(strFileName))
-            {
-                return true;
-            }
-            else
-            {
-                return false;
-            }
+            return File.Exists(strFileName);
         }
         /// <summary>
         /// Returns the index just past the first occurrence of findString. For "&lt;#a#&gt;xyz" and
@@ -129,10 +119,7 @@ namespace Windows11Debloater
         /// </summary>
         public int SubstractReturn(string stringHolder, string findString)
         {
-
-            var substractRet = stringHolder.IndexOf(findString) + findString.Length;
-
-            return substractRet;
+            return stringHolder.IndexOf(findString) + findString.Length;
         }
         /// <summary>
         /// Returns the text between the first occurrences of the two markers. substractRet must be
@@ -143,10 +130,8 @@ namespace Windows11Debloater
         /// </summary>
         public string FirstStringReturn(string stringHolder, string firstFindString, string secondFindString, int substractRet)
         {
-            string stringRet = stringHolder.Substring(stringHolder.IndexOf(firstFindString) + firstFindString.Length,
+            return stringHolder.Substring(stringHolder.IndexOf(firstFindString) + firstFindString.Length,
 stringHolder.IndexOf(secondFindString) - substractRet);
-
-            return stringRet;
         }
         #region radiobuttonresults
         /// <summary>
